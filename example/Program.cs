@@ -24,8 +24,8 @@ public static class Program
         page.editorExitPop = new GameObject("EditorExitPop");
         page.moregamesPop = new GameObject("MoreGamesPop");
         page.moregamesPop.SetActive(false);
-        page.Yes = page.exitPop.AddComponent<Text>();
-        page.No = page.exitPop.AddComponent<Text>();
+        page.Yes = new GameObject("Yes").AddComponent<Text>();
+        page.No = new GameObject("No").AddComponent<Text>();
         page.MoreGames = page.moregamesPop.AddComponent<Text>();
         page.gameObject.SendMessage("Awake");
         return page;

@@ -65,6 +65,7 @@ public class ExitPageTests
 
     [Theory]
     [InlineData("MainMenu", "Canvas_Menu", 1f, "Menu", "StorePage")]
+    [InlineData("MainMenu", "Canvas_Menu", 1f)]
     [InlineData("LevelEditor", "LEDITOR_CONTROLLER", 0f)]
     [InlineData("LEVEL_USERS", "ULEVELS_CONTROLLER", 0f)]
     public void BackHandsOverToOpenScreen(string level, string screen, float timeScale, params string[] open)

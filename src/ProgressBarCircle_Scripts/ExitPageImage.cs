@@ -109,7 +109,7 @@ public class ExitPageImage : MonoBehaviour
                 }
                 else
                 {
-                    if (GameObject.Find("Alllevels").activeSelf)
+                    if (GameObject.Find("Alllevels") != null && GameObject.Find("Alllevels").activeSelf)
                     {
                         return;
                     }
